@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
+using WindowsFormsApplication1.Events;
 using WindowsFormsApplication1.Main;
 using WindowsFormsApplication1.MyMath;
 using WindowsFormsApplication1.SNetwork;

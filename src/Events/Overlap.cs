@@ -1,6 +1,5 @@
 using System;
 using WindowsFormsApplication1.MyMath;
-using WindowsFormsApplication1.Triangulation;
 using WindowsFormsApplication1.SNetwork;
 
 namespace WindowsFormsApplication1.Events

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WindowsFormsApplication1.MyMath;
-using WindowsFormsApplication1.Triangulation;
 using WindowsFormsApplication1.Events;
 
 namespace WindowsFormsApplication1.SNetwork

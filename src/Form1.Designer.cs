@@ -1,0 +1,169 @@
+namespace WindowsFormsApplication1
+{
+    partial class Form1
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.richTextBox1 = new System.Windows.Forms.RichTextBox();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.radioDel = new System.Windows.Forms.RadioButton();
+            this.radioAdd = new System.Windows.Forms.RadioButton();
+            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.radioRSCCW = new System.Windows.Forms.RadioButton();
+            this.radioRSCW = new System.Windows.Forms.RadioButton();
+            this.radioBS = new System.Windows.Forms.RadioButton();
+            this.groupBox1.SuspendLayout();
+            this.groupBox2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.Location = new System.Drawing.Point(0, 27);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(1000, 730);
+            this.panel1.TabIndex = 0;
+            this.panel1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseDown);
+            // 
+            // richTextBox1
+            // 
+            this.richTextBox1.Location = new System.Drawing.Point(1010, 330);
+            this.richTextBox1.Name = "richTextBox1";
+            this.richTextBox1.Size = new System.Drawing.Size(370, 427);
+            this.richTextBox1.TabIndex = 3;
+            this.richTextBox1.Text = "";
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.radioDel);
+            this.groupBox1.Controls.Add(this.radioAdd);
+            this.groupBox1.Location = new System.Drawing.Point(1010, 27);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(180, 70);
+            this.groupBox1.TabIndex = 1;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Akcia";
+            // 
+            // radioDel
+            // 
+            this.radioDel.AutoSize = true;
+            this.radioDel.Location = new System.Drawing.Point(6, 42);
+            this.radioDel.Name = "radioDel";
+            this.radioDel.Size = new System.Drawing.Size(104, 17);
+            this.radioDel.TabIndex = 1;
+            this.radioDel.Text = "Vymazať senzor";
+            this.radioDel.UseVisualStyleBackColor = true;
+            // 
+            // radioAdd
+            // 
+            this.radioAdd.AutoSize = true;
+            this.radioAdd.Checked = true;
+            this.radioAdd.Location = new System.Drawing.Point(6, 19);
+            this.radioAdd.Name = "radioAdd";
+            this.radioAdd.Size = new System.Drawing.Size(96, 17);
+            this.radioAdd.TabIndex = 0;
+            this.radioAdd.TabStop = true;
+            this.radioAdd.Text = "Pridať senzor";
+            this.radioAdd.UseVisualStyleBackColor = true;
+            // 
+            // groupBox2
+            // 
+            this.groupBox2.Controls.Add(this.radioRSCCW);
+            this.groupBox2.Controls.Add(this.radioRSCW);
+            this.groupBox2.Controls.Add(this.radioBS);
+            this.groupBox2.Location = new System.Drawing.Point(1200, 27);
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.Size = new System.Drawing.Size(180, 93);
+            this.groupBox2.TabIndex = 2;
+            this.groupBox2.TabStop = false;
+            this.groupBox2.Text = "Typ senzora";
+            // 
+            // radioRSCCW
+            // 
+            this.radioRSCCW.AutoSize = true;
+            this.radioRSCCW.Location = new System.Drawing.Point(6, 65);
+            this.radioRSCCW.Name = "radioRSCCW";
+            this.radioRSCCW.Size = new System.Drawing.Size(160, 17);
+            this.radioRSCCW.TabIndex = 2;
+            this.radioRSCCW.Text = "Rotujúci proti smeru hodín";
+            this.radioRSCCW.UseVisualStyleBackColor = true;
+            // 
+            // radioRSCW
+            // 
+            this.radioRSCW.AutoSize = true;
+            this.radioRSCW.Location = new System.Drawing.Point(6, 42);
+            this.radioRSCW.Name = "radioRSCW";
+            this.radioRSCW.Size = new System.Drawing.Size(140, 17);
+            this.radioRSCW.TabIndex = 1;
+            this.radioRSCW.Text = "Rotujúci v smere hodín";
+            this.radioRSCW.UseVisualStyleBackColor = true;
+            // 
+            // radioBS
+            // 
+            this.radioBS.AutoSize = true;
+            this.radioBS.Checked = true;
+            this.radioBS.Location = new System.Drawing.Point(6, 19);
+            this.radioBS.Name = "radioBS";
+            this.radioBS.Size = new System.Drawing.Size(100, 17);
+            this.radioBS.TabIndex = 0;
+            this.radioBS.TabStop = true;
+            this.radioBS.Text = "Pevný senzor";
+            this.radioBS.UseVisualStyleBackColor = true;
+            // 
+            // Form1
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1390, 762);
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.richTextBox1);
+            this.Controls.Add(this.panel1);
+            this.Name = "Form1";
+            this.Text = "Senzorová sieť";
+            this.Shown += new System.EventHandler(this.Form1_Shown);
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBox2.ResumeLayout(false);
+            this.groupBox2.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        public System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.RichTextBox richTextBox1;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.RadioButton radioDel;
+        public System.Windows.Forms.RadioButton radioAdd;
+        private System.Windows.Forms.GroupBox groupBox2;
+        public System.Windows.Forms.RadioButton radioRSCCW;
+        public System.Windows.Forms.RadioButton radioRSCW;
+        public System.Windows.Forms.RadioButton radioBS;
+    }
+}
