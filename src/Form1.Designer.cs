@@ -37,8 +37,15 @@ namespace WindowsFormsApplication1
             this.radioRSCCW = new System.Windows.Forms.RadioButton();
             this.radioRSCW = new System.Windows.Forms.RadioButton();
             this.radioBS = new System.Windows.Forms.RadioButton();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.suborToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.otvoritToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ulozitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ulozitAkoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.novaSietToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
+            this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
             // panel1
@@ -47,6 +54,7 @@ namespace WindowsFormsApplication1
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(1000, 730);
             this.panel1.TabIndex = 0;
+            this.panel1.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
             this.panel1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseDown);
             // 
             // richTextBox1
@@ -134,6 +142,56 @@ namespace WindowsFormsApplication1
             this.radioBS.Text = "Pevný senzor";
             this.radioBS.UseVisualStyleBackColor = true;
             // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.suborToolStripMenuItem});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(1390, 24);
+            this.menuStrip1.TabIndex = 4;
+            this.menuStrip1.Text = "menuStrip1";
+            // 
+            // suborToolStripMenuItem
+            // 
+            this.suborToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.otvoritToolStripMenuItem,
+            this.ulozitToolStripMenuItem,
+            this.ulozitAkoToolStripMenuItem,
+            this.novaSietToolStripMenuItem});
+            this.suborToolStripMenuItem.Name = "suborToolStripMenuItem";
+            this.suborToolStripMenuItem.Size = new System.Drawing.Size(50, 20);
+            this.suborToolStripMenuItem.Text = "Súbor";
+            // 
+            // otvoritToolStripMenuItem
+            // 
+            this.otvoritToolStripMenuItem.Name = "otvoritToolStripMenuItem";
+            this.otvoritToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.otvoritToolStripMenuItem.Text = "Otvoriť";
+            this.otvoritToolStripMenuItem.Click += new System.EventHandler(this.otvoritToolStripMenuItem_Click);
+            // 
+            // ulozitToolStripMenuItem
+            // 
+            this.ulozitToolStripMenuItem.Name = "ulozitToolStripMenuItem";
+            this.ulozitToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.ulozitToolStripMenuItem.Text = "Uložiť";
+            this.ulozitToolStripMenuItem.Visible = false;
+            this.ulozitToolStripMenuItem.Click += new System.EventHandler(this.ulozitToolStripMenuItem_Click);
+            // 
+            // ulozitAkoToolStripMenuItem
+            // 
+            this.ulozitAkoToolStripMenuItem.Name = "ulozitAkoToolStripMenuItem";
+            this.ulozitAkoToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.ulozitAkoToolStripMenuItem.Text = "Uložiť ako";
+            this.ulozitAkoToolStripMenuItem.Click += new System.EventHandler(this.ulozitAkoToolStripMenuItem_Click);
+            // 
+            // novaSietToolStripMenuItem
+            // 
+            this.novaSietToolStripMenuItem.Name = "novaSietToolStripMenuItem";
+            this.novaSietToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.novaSietToolStripMenuItem.Text = "Nová sieť";
+            this.novaSietToolStripMenuItem.Click += new System.EventHandler(this.novaSietToolStripMenuItem_Click);
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -143,6 +201,8 @@ namespace WindowsFormsApplication1
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.richTextBox1);
             this.Controls.Add(this.panel1);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
             this.Name = "Form1";
             this.Text = "Senzorová sieť";
             this.Shown += new System.EventHandler(this.Form1_Shown);
@@ -150,7 +210,10 @@ namespace WindowsFormsApplication1
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
 
         }
 
@@ -165,5 +228,11 @@ namespace WindowsFormsApplication1
         public System.Windows.Forms.RadioButton radioRSCCW;
         public System.Windows.Forms.RadioButton radioRSCW;
         public System.Windows.Forms.RadioButton radioBS;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem suborToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem otvoritToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ulozitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ulozitAkoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem novaSietToolStripMenuItem;
     }
 }

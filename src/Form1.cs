@@ -32,7 +32,6 @@ namespace WindowsFormsApplication1
 
         private void Form1_Shown(object sender, EventArgs e)
         {
-            Application.DoEvents();
             XML.addSensorsFromFile(Program.cloud.sn, "");
             Program.cloud.drawSN(0);
         }
@@ -43,6 +42,36 @@ namespace WindowsFormsApplication1
             {
                 Editing.ProcessClick(e.X, e.Y);
             }
+        }
+
+        private void panel1_Paint(object sender, PaintEventArgs e)
+        {
+            if (Program.cloud.draw.TriangleNet != null)
+            {
+                Program.cloud.draw.DrawBitmapToPanel();
+                Program.cloud.draw.DrawPalete();
+            }
+        }
+
+        private void otvoritToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormAction.OpenDialogForReadSNetwork(ulozitToolStripMenuItem);
+        }
+
+        private void ulozitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            XMLsave.saveNetoworkInFile(Program.cloud.sn);
+        }
+
+        private void ulozitAkoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormAction.SaveDialogForSaveSNetwork();
+        }
+
+        private void novaSietToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Program.cloud.sn.clearNetwork();
+            FormAction.drawSN();
         }
     }
 }

@@ -11,7 +11,7 @@ namespace SensorNetwork.Tests
     public class EditingTests
     {
         // klik na bod mriezky (stlpec, riadok) v pixeloch panelu
-        static void Klik(int stlpec, int riadok)
+        internal static void Klik(int stlpec, int riadok)
         {
             double rh = Parameters.RowHeight;
             Editing.ProcessClick((int)Math.Round(stlpec * rh * Parameters.myconst), (int)(riadok * rh));
