@@ -37,6 +37,12 @@ namespace WindowsFormsApplication1
             this.radioRSCCW = new System.Windows.Forms.RadioButton();
             this.radioRSCW = new System.Windows.Forms.RadioButton();
             this.radioBS = new System.Windows.Forms.RadioButton();
+            this.buttonPocitaj = new System.Windows.Forms.Button();
+            this.numericUhol = new System.Windows.Forms.NumericUpDown();
+            this.buttonZobraz = new System.Windows.Forms.Button();
+            this.checkHideSN = new System.Windows.Forms.CheckBox();
+            this.checkWriteGraph = new System.Windows.Forms.CheckBox();
+            this.checkPosunGrafu = new System.Windows.Forms.CheckBox();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.suborToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.otvoritToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -45,6 +51,7 @@ namespace WindowsFormsApplication1
             this.novaSietToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUhol)).BeginInit();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -56,6 +63,7 @@ namespace WindowsFormsApplication1
             this.panel1.TabIndex = 0;
             this.panel1.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
             this.panel1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseDown);
+            this.panel1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseUp);
             // 
             // richTextBox1
             // 
@@ -142,6 +150,74 @@ namespace WindowsFormsApplication1
             this.radioBS.Text = "Pevný senzor";
             this.radioBS.UseVisualStyleBackColor = true;
             // 
+            // buttonPocitaj
+            // 
+            this.buttonPocitaj.Location = new System.Drawing.Point(1010, 130);
+            this.buttonPocitaj.Name = "buttonPocitaj";
+            this.buttonPocitaj.Size = new System.Drawing.Size(120, 23);
+            this.buttonPocitaj.TabIndex = 5;
+            this.buttonPocitaj.Text = "Počítaj";
+            this.buttonPocitaj.UseVisualStyleBackColor = true;
+            this.buttonPocitaj.Click += new System.EventHandler(this.buttonPocitaj_Click);
+            // 
+            // numericUhol
+            // 
+            this.numericUhol.DecimalPlaces = 3;
+            this.numericUhol.Location = new System.Drawing.Point(1010, 167);
+            this.numericUhol.Maximum = new decimal(new int[] {
+            720,
+            0,
+            0,
+            0});
+            this.numericUhol.Name = "numericUhol";
+            this.numericUhol.Size = new System.Drawing.Size(120, 20);
+            this.numericUhol.TabIndex = 6;
+            // 
+            // buttonZobraz
+            // 
+            this.buttonZobraz.Location = new System.Drawing.Point(1140, 165);
+            this.buttonZobraz.Name = "buttonZobraz";
+            this.buttonZobraz.Size = new System.Drawing.Size(75, 23);
+            this.buttonZobraz.TabIndex = 7;
+            this.buttonZobraz.Text = "Zobraz";
+            this.buttonZobraz.UseVisualStyleBackColor = true;
+            this.buttonZobraz.Click += new System.EventHandler(this.buttonZobraz_Click);
+            // 
+            // checkHideSN
+            // 
+            this.checkHideSN.AutoSize = true;
+            this.checkHideSN.Location = new System.Drawing.Point(1010, 205);
+            this.checkHideSN.Name = "checkHideSN";
+            this.checkHideSN.Size = new System.Drawing.Size(73, 17);
+            this.checkHideSN.TabIndex = 8;
+            this.checkHideSN.Text = "Skryť sieť";
+            this.checkHideSN.UseVisualStyleBackColor = true;
+            this.checkHideSN.CheckedChanged += new System.EventHandler(this.checkHideSN_CheckedChanged);
+            // 
+            // checkWriteGraph
+            // 
+            this.checkWriteGraph.AutoSize = true;
+            this.checkWriteGraph.Checked = true;
+            this.checkWriteGraph.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.checkWriteGraph.Location = new System.Drawing.Point(1010, 228);
+            this.checkWriteGraph.Name = "checkWriteGraph";
+            this.checkWriteGraph.Size = new System.Drawing.Size(97, 17);
+            this.checkWriteGraph.TabIndex = 9;
+            this.checkWriteGraph.Text = "Vypisovať graf";
+            this.checkWriteGraph.UseVisualStyleBackColor = true;
+            this.checkWriteGraph.CheckedChanged += new System.EventHandler(this.checkWriteGraph_CheckedChanged);
+            // 
+            // checkPosunGrafu
+            // 
+            this.checkPosunGrafu.AutoSize = true;
+            this.checkPosunGrafu.Location = new System.Drawing.Point(1010, 251);
+            this.checkPosunGrafu.Name = "checkPosunGrafu";
+            this.checkPosunGrafu.Size = new System.Drawing.Size(92, 17);
+            this.checkPosunGrafu.TabIndex = 10;
+            this.checkPosunGrafu.Text = "Posúvať graf";
+            this.checkPosunGrafu.UseVisualStyleBackColor = true;
+            this.checkPosunGrafu.CheckedChanged += new System.EventHandler(this.checkPosunGrafu_CheckedChanged);
+            // 
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -197,6 +273,12 @@ namespace WindowsFormsApplication1
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1390, 762);
+            this.Controls.Add(this.checkPosunGrafu);
+            this.Controls.Add(this.checkWriteGraph);
+            this.Controls.Add(this.checkHideSN);
+            this.Controls.Add(this.buttonZobraz);
+            this.Controls.Add(this.numericUhol);
+            this.Controls.Add(this.buttonPocitaj);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.richTextBox1);
@@ -210,6 +292,7 @@ namespace WindowsFormsApplication1
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUhol)).EndInit();
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.ResumeLayout(false);
@@ -228,6 +311,12 @@ namespace WindowsFormsApplication1
         public System.Windows.Forms.RadioButton radioRSCCW;
         public System.Windows.Forms.RadioButton radioRSCW;
         public System.Windows.Forms.RadioButton radioBS;
+        private System.Windows.Forms.Button buttonPocitaj;
+        private System.Windows.Forms.NumericUpDown numericUhol;
+        private System.Windows.Forms.Button buttonZobraz;
+        private System.Windows.Forms.CheckBox checkHideSN;
+        private System.Windows.Forms.CheckBox checkWriteGraph;
+        private System.Windows.Forms.CheckBox checkPosunGrafu;
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem suborToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem otvoritToolStripMenuItem;

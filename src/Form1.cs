@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using WindowsFormsApplication1.FormActions;
+using WindowsFormsApplication1.Main;
 using WindowsFormsApplication1.XMLwork;
 
 namespace WindowsFormsApplication1
@@ -10,6 +11,9 @@ namespace WindowsFormsApplication1
     /// </summary>
     public partial class Form1 : Form
     {
+        // bod, kde sa zacal posun obrazku pravym tlacidlom
+        private int posunZacX, posunZacY;
+
         public Form1()
         {
             InitializeComponent();
@@ -42,6 +46,47 @@ namespace WindowsFormsApplication1
             {
                 Editing.ProcessClick(e.X, e.Y);
             }
+            if (e.Button == MouseButtons.Right)
+            {
+                posunZacX = e.X;
+                posunZacY = e.Y;
+            }
+        }
+
+        private void panel1_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                Program.cloud.draw.DrawSensorsOfNetwork(Program.cloud.sn, true, true, posunZacX - e.X, posunZacY - e.Y, true);
+            }
+        }
+
+        private void buttonPocitaj_Click(object sender, EventArgs e)
+        {
+            MainClass.mainAlg();
+        }
+
+        private void buttonZobraz_Click(object sender, EventArgs e)
+        {
+            Program.cloud.drawSN((double)numericUhol.Value);
+        }
+
+        private void checkHideSN_CheckedChanged(object sender, EventArgs e)
+        {
+            Program.cloud.draw.HideSN = checkHideSN.Checked;
+            FormAction.drawSN();
+        }
+
+        private void checkWriteGraph_CheckedChanged(object sender, EventArgs e)
+        {
+            Program.cloud.draw.writeGraph = checkWriteGraph.Checked;
+            FormAction.drawSN();
+        }
+
+        private void checkPosunGrafu_CheckedChanged(object sender, EventArgs e)
+        {
+            Program.cloud.draw.posunGrafu = checkPosunGrafu.Checked;
+            FormAction.drawSN();
         }
 
         private void panel1_Paint(object sender, PaintEventArgs e)

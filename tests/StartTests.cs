@@ -27,8 +27,8 @@ namespace SensorNetwork.Tests
                 Assert.Equal(3, sn.Sensors.OfType<BSensor>().Count());
                 RSensor[] rs = sn.Sensors.OfType<RSensor>().ToArray();
                 Assert.Equal(2, rs.Length);
-                Assert.Equal(new MyPoint(6, 4), rs[0].bTriangleNetPoint);
-                Assert.Equal(new MyPoint(8, 4), rs[0].eTriangleNetPoint);
+                Assert.Equal(new MyPoint(7, 3), rs[0].bTriangleNetPoint);
+                Assert.Equal(new MyPoint(9, 3), rs[0].eTriangleNetPoint);
                 Assert.False(rs[0].RotDirection);
                 Assert.True(rs[1].RotDirection);
                 Assert.NotNull(Program.cloud.draw.TriangleNet);

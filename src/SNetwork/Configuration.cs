@@ -73,6 +73,8 @@ namespace WindowsFormsApplication1.SNetwork
         internal static Configuration makeConfiguration(double e, SNetwork sn, List<Event> allEvents, List<Event> AddPointsOFEvents)
         {
             sn.rotateNetworkAndSearchInters(e);
+            if (AddPointsOFEvents != null)
+                ModifySN.IntegrateEventsInSN(AddPointsOFEvents, sn);
             
             List<Intersection> intersections = Intersection.GetListsTogether(sn.IntersectionsStatic, sn.IntersectionsDynamic);
 
