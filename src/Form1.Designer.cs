@@ -49,6 +49,15 @@ namespace WindowsFormsApplication1
             this.ulozitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ulozitAkoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.novaSietToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.testyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.testEventsSearchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.testAngleToReachPointToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.endMeetTestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.testToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.testEventToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.overTestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.overTest2ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.overTest3ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUhol)).BeginInit();
@@ -221,7 +230,8 @@ namespace WindowsFormsApplication1
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.suborToolStripMenuItem});
+            this.suborToolStripMenuItem,
+            this.testyToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1390, 24);
@@ -267,6 +277,77 @@ namespace WindowsFormsApplication1
             this.novaSietToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.novaSietToolStripMenuItem.Text = "Nová sieť";
             this.novaSietToolStripMenuItem.Click += new System.EventHandler(this.novaSietToolStripMenuItem_Click);
+            // 
+            // testyToolStripMenuItem
+            // 
+            this.testyToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.testEventsSearchToolStripMenuItem,
+            this.testAngleToReachPointToolStripMenuItem,
+            this.endMeetTestToolStripMenuItem,
+            this.testToolStripMenuItem,
+            this.testEventToolStripMenuItem,
+            this.overTestToolStripMenuItem,
+            this.overTest2ToolStripMenuItem,
+            this.overTest3ToolStripMenuItem});
+            this.testyToolStripMenuItem.Name = "testyToolStripMenuItem";
+            this.testyToolStripMenuItem.Size = new System.Drawing.Size(47, 20);
+            this.testyToolStripMenuItem.Text = "Testy";
+            // 
+            // testEventsSearchToolStripMenuItem
+            // 
+            this.testEventsSearchToolStripMenuItem.Name = "testEventsSearchToolStripMenuItem";
+            this.testEventsSearchToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.testEventsSearchToolStripMenuItem.Text = "Hľadanie udalostí";
+            this.testEventsSearchToolStripMenuItem.Click += new System.EventHandler(this.testEventsSearchToolStripMenuItem_Click);
+            // 
+            // testAngleToReachPointToolStripMenuItem
+            // 
+            this.testAngleToReachPointToolStripMenuItem.Name = "testAngleToReachPointToolStripMenuItem";
+            this.testAngleToReachPointToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.testAngleToReachPointToolStripMenuItem.Text = "Uhol k bodu";
+            this.testAngleToReachPointToolStripMenuItem.Click += new System.EventHandler(this.testAngleToReachPointToolStripMenuItem_Click);
+            // 
+            // endMeetTestToolStripMenuItem
+            // 
+            this.endMeetTestToolStripMenuItem.Name = "endMeetTestToolStripMenuItem";
+            this.endMeetTestToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.endMeetTestToolStripMenuItem.Text = "Stretnutie koncov";
+            this.endMeetTestToolStripMenuItem.Click += new System.EventHandler(this.endMeetTestToolStripMenuItem_Click);
+            // 
+            // testToolStripMenuItem
+            // 
+            this.testToolStripMenuItem.Name = "testToolStripMenuItem";
+            this.testToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.testToolStripMenuItem.Text = "Prekrytie rotujúcich";
+            this.testToolStripMenuItem.Click += new System.EventHandler(this.testToolStripMenuItem_Click);
+            // 
+            // testEventToolStripMenuItem
+            // 
+            this.testEventToolStripMenuItem.Name = "testEventToolStripMenuItem";
+            this.testEventToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.testEventToolStripMenuItem.Text = "Udalosti medzi krokmi";
+            this.testEventToolStripMenuItem.Click += new System.EventHandler(this.testEventToolStripMenuItem_Click);
+            // 
+            // overTestToolStripMenuItem
+            // 
+            this.overTestToolStripMenuItem.Name = "overTestToolStripMenuItem";
+            this.overTestToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.overTestToolStripMenuItem.Text = "Prekrytie 1";
+            this.overTestToolStripMenuItem.Click += new System.EventHandler(this.overTestToolStripMenuItem_Click);
+            // 
+            // overTest2ToolStripMenuItem
+            // 
+            this.overTest2ToolStripMenuItem.Name = "overTest2ToolStripMenuItem";
+            this.overTest2ToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.overTest2ToolStripMenuItem.Text = "Prekrytie 2";
+            this.overTest2ToolStripMenuItem.Click += new System.EventHandler(this.overTest2ToolStripMenuItem_Click);
+            // 
+            // overTest3ToolStripMenuItem
+            // 
+            this.overTest3ToolStripMenuItem.Name = "overTest3ToolStripMenuItem";
+            this.overTest3ToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.overTest3ToolStripMenuItem.Text = "Prekrytie 3";
+            this.overTest3ToolStripMenuItem.Click += new System.EventHandler(this.overTest3ToolStripMenuItem_Click);
             // 
             // Form1
             // 
@@ -323,5 +404,14 @@ namespace WindowsFormsApplication1
         private System.Windows.Forms.ToolStripMenuItem ulozitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem ulozitAkoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem novaSietToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem testyToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem testEventsSearchToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem testAngleToReachPointToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem endMeetTestToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem testToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem testEventToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem overTestToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem overTest2ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem overTest3ToolStripMenuItem;
     }
 }

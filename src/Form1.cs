@@ -118,5 +118,54 @@ namespace WindowsFormsApplication1
             Program.cloud.sn.clearNetwork();
             FormAction.drawSN();
         }
+
+        // Testy kreslia priamo na panel, preto sa najprv prekresli miesto po zatvorenom menu.
+        private void testEventsSearchToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+            TestClass.testEventsSearch();
+        }
+
+        private void testAngleToReachPointToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+            TestClass.testAngleToReachPoint();
+        }
+
+        private void endMeetTestToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+            TestClass.EndMeetTest();
+        }
+
+        private void testToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+            TestClass.test();
+        }
+
+        private void testEventToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+            TestClass.TestEvent();
+        }
+
+        private void overTestToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+            TestClass.OverTest();
+        }
+
+        private void overTest2ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+            TestClass.OverTest2();
+        }
+
+        private void overTest3ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+            TestClass.OverTest3();
+        }
     }
 }

@@ -15,14 +15,19 @@ namespace SensorNetwork.Tests
         // Pevny senzor v riadku 2 a rotujuci senzor so stredom pod nim, dlhy 2 a zo zaciatku
         // natoceny o 30 stupnov pod vodorovnu. Jeho koniec dosiahne riadok 2 pri 180 stupnoch
         // (stlpec 2) a opusti ho pri 300 stupnoch (stlpec 8).
-        static Form1 Vypocitaj()
+        static Form1 Siet2()
         {
             Form1 form = Siet.Start();
             Program.cloud.sn.AddSensor(new BSensor(new MyPoint(0, 2), new MyPoint(10, 2)));
             Program.cloud.sn.AddSensor(new RSensor(new MyPoint(5, 3), new MyPoint(8, 4), false));
             Program.cloud.sn.resetActualNetwork();
-            MainClass.mainAlg();
             return form;
+        }
+
+        static void Vypocitaj()
+        {
+            Siet2();
+            MainClass.mainAlg();
         }
 
         [Fact]
@@ -114,6 +119,19 @@ namespace SensorNetwork.Tests
             // obrazok ide za mysou: Draw posun odcitava
             Assert.Equal(-110, Program.cloud.draw.posunX);
             Assert.Equal(-60, Program.cloud.draw.posunY);
+        }
+
+        [Fact]
+        public void EventsSearchFromTheTestMenuLogsTheCountAndEachEvent()
+        {
+            Form1 form = Siet2();
+            Program.myForm.clearText();
+
+            ToolStripMenuItem testy = (ToolStripMenuItem)form.MainMenuStrip.Items["testyToolStripMenuItem"];
+            testy.DropDownItems["testEventsSearchToolStripMenuItem"].PerformClick();
+
+            string[] riadky = Siet.Log.Split('\n').Select(r => r.Trim()).Where(r => r.Length > 0).ToArray();
+            Assert.Equal(new[] { "2", "EVENT: stretnutie ;uhol: 180 aktéry: 0,1,", "EVENT: rozidenie ;uhol: 300 aktéry: 0,1," }, riadky.Skip(riadky.Length - 3));
         }
     }
 }
