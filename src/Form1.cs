@@ -89,6 +89,7 @@ namespace WindowsFormsApplication1
             FormAction.drawSN();
         }
 
+        // Draw kresli na panel mimo Paint, po odkryti panelu sa preto obnovi posledny obrazok.
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
             if (Program.cloud.draw.TriangleNet != null)
