@@ -53,6 +53,45 @@ namespace SensorNetwork.Tests
                 Assert.True(Angles.sameAngles(ocakavane[i], uhly[i]), uhly[i].ToString());
             Assert.Equal(12, MainClass.AdditionalConfigs.Count);
             Assert.Contains("NÁJDENÉ KROKY: ", Siet.Log);
+            Assert.Equal(0, MainClass.Configurations[0].CompareTo(MainClass.Configurations[0]));
+        }
+
+        static double[] UdalostiTroch(bool pevnyPrvy)
+        {
+            Siet.Start();
+            SNetwork sn = Program.cloud.sn;
+            BSensor b = new BSensor(new MyPoint(7, 6), new MyPoint(7, 2));
+            if (pevnyPrvy) sn.AddSensor(b);
+            sn.AddSensor(new RSensor(new MyPoint(9, 2), new MyPoint(5, 8), false));
+            sn.AddSensor(new RSensor(new MyPoint(8, 4), new MyPoint(3, 6), true));
+            if (!pevnyPrvy) sn.AddSensor(b);
+            sn.resetActualNetwork();
+            MainClass.mainAlg();
+            return MainClass.AllEvents.Where(e => e.Acters.Count == 3).Select(e => e.angle).ToArray();
+        }
+
+        [Fact]
+        public void AnEventOfThreeSensorsIsFoundWhetherTheFixedOneComesFirstOrLast()
+        {
+            double[] pevnyPosledny = UdalostiTroch(false);
+            Assert.Single(pevnyPosledny);
+            Assert.Equal(pevnyPosledny, UdalostiTroch(true));
+        }
+
+        [Fact]
+        public void EachConfigurationHasEquivalentPointsInTheThreeAdditionalOnesOnBothSides()
+        {
+            Vypocitaj();
+            int n = MainClass.Configurations.Count;
+            for (int i = 0; i < n; i++)
+            {
+                Configuration conf1 = MainClass.Configurations[i], conf2 = MainClass.Configurations[(i + 1) % n];
+                foreach (Configuration medzi in MainClass.AdditionalConfigs.Skip(3 * i).Take(3))
+                {
+                    Assert.Contains(conf1.SPs, p => p.getEqSPsWithAngle(medzi.angle).Count > 0);
+                    Assert.Contains(conf2.SPs, p => p.getEqSPsWithAngle(medzi.angle).Count > 0);
+                }
+            }
         }
 
         [Fact]

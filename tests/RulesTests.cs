@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using WindowsFormsApplication1;
 using WindowsFormsApplication1.Events;
 using WindowsFormsApplication1.Graph;
 using WindowsFormsApplication1.MyMath;
+using WindowsFormsApplication1.Others;
 using WindowsFormsApplication1.SNetwork;
 using Xunit;
 
@@ -108,6 +110,68 @@ namespace SensorNetwork.Tests
             Assert.Single(parts);
             Assert.True(areas.Single(a => a.V.Count == 4).outer);
             Assert.All(areas.Where(a => a.V.Count == 3), a => Assert.True(a.inner));
+        }
+
+        [Fact]
+        public void RotatingSensorTurnsToAPointToTheVerticalAxisAndToAFixedSensorsEnd()
+        {
+            // oba senzory smeruju doprava (90 stupnov od zvislej osi)
+            RSensor cw = new RSensor(new MyPoint(0, 4), new MyPoint(2, 4), false);
+            RSensor ccw = new RSensor(new MyPoint(0, 4), new MyPoint(2, 4), true);
+            MyPoint hore = new MyPoint(0, 0);
+            Assert.True(Angles.sameAngles(270, Angles.AngleToReachPoint(cw, hore)));
+            Assert.True(Angles.sameAngles(90, Angles.AngleToReachPoint(ccw, hore)));
+            Assert.True(Angles.sameAngles(270, Angles.angleToReachVerticalAxis(cw)));
+            Assert.True(Angles.sameAngles(90, Angles.angleToReachVerticalAxis(ccw)));
+            // senzor smerujuci hore sa musi otocit cely kruh
+            Assert.True(Angles.sameAngles(360, Angles.angleToReachVerticalAxis(new RSensor(new MyPoint(0, 4), new MyPoint(0, 2), false))));
+
+            // koniec rotujuceho senzora dosiahne zaciatok pevneho, ktory pokracuje dalej od stredu
+            RSensor rs = new RSensor(new MyPoint(0, 4), new MyPoint(0, 2), false);
+            BSensor odStredu = new BSensor(new MyPoint(0, 6), new MyPoint(0, 10));
+            EndsMeeting em = EndsMeetingMath.GetEndsMeeting(rs, odStredu);
+            Assert.Same(odStredu.b, em.mp);
+            Assert.True(Angles.sameAngles(180, em.angle), em.angle.ToString());
+            BSensor kStredu = new BSensor(new MyPoint(0, 10), new MyPoint(0, 6));
+            Assert.Same(kStredu.e, EndsMeetingMath.GetEndsMeeting(rs, kStredu).mp);
+            Assert.Null(EndsMeetingMath.GetEndsMeeting(rs, new BSensor(new MyPoint(0, 7), new MyPoint(0, 10))));
+        }
+
+        [Fact]
+        public void SubCycleFindsWindowsThatEndAtTheLastElementOrWrap()
+        {
+            List<int> cyklus = new List<int> { 1, 2, 3, 4, 5, 6 };
+            Assert.True(MyList<int>.SubCycle(new List<int> { 5, 6 }, cyklus));
+            Assert.True(MyList<int>.SubCycle(new List<int> { 6, 1, 2 }, cyklus));
+            Assert.True(MyList<int>.SubCycle(new List<int> { 1, 6, 5 }, cyklus));
+            Assert.False(MyList<int>.SubCycle(new List<int> { 6, 2 }, cyklus));
+        }
+
+        [Fact]
+        public void ExtraEdgeCrossingTwoEdgesIsSplitAtEachCrossingAndADeletedVertexLeavesNoLinks()
+        {
+            SPoint a = Bod(0, 0), b = Bod(4, 0), c1 = Bod(1, -1), d1 = Bod(1, 1), c2 = Bod(3, -1), d2 = Bod(3, 1);
+            Graph<SPoint> g = new Graph<SPoint>();
+            g.addVertexList(new List<SPoint> { a, b, c1, d1, c2, d2 });
+            g.addEdge(c1, d1);
+            g.addEdge(c2, d2);
+            GraphOthers.addExtraEdge(a, b, 7, g);
+
+            typeof(GraphCreate).GetMethod("computeIntersectionsINGraph", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { g });
+
+            // extra hrana a-b sa rozpadne na a-p1, p1-p2, p2-b a kazda si necha index 7
+            Vertex<SPoint> va = g.GetVertexWithData(a), vb = g.GetVertexWithData(b);
+            Vertex<SPoint> p1 = g.GetVertexWithData(Bod(1, 0)), p2 = g.GetVertexWithData(Bod(3, 0));
+            Assert.Equal(new[] { p1 }, g.extraNeighbours(va));
+            Assert.Equal(new[] { p2 }, g.extraNeighbours(vb));
+            Assert.Equal(new[] { va, p2 }, g.extraNeighbours(p1).OrderBy(v => v.Index));
+            Assert.Equal(7, g.getIndexOfExtraEdge(p1, p2));
+            Assert.Equal(new[] { p1, p2 }, g.SpecialVertices);
+
+            g.deleteVertex(p2.Index);
+            Assert.DoesNotContain(p2, p1.ExtraEdges);
+            Assert.False(p1.ExtraEdgeIndex.ContainsKey(p2.Index));
+            Assert.DoesNotContain(p2, g.SpecialVertices);
         }
 
         static SPoint Bod(double x, double y)

@@ -13,7 +13,7 @@ namespace WindowsFormsApplication1.Graph
         public bool flagVisited;
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return angle.GetHashCode() ^ indexEVertex;
         }
 
         /// <summary>

@@ -204,12 +204,15 @@ namespace WindowsFormsApplication1.Graph
         {
             Vertex<T> v = GetByIndex(id);
 
-            // The deleted vertex is removed from its neighbours' edge lists before it leaves the
-            // graph, so no neighbour keeps a link to it.
+            // The deleted vertex is removed from its neighbours' edge and extra-edge lists and from
+            // the special vertices before it leaves the graph, so nothing keeps a link to it.
             foreach (Vertex<T> vv in v.Edges)
             {
                 vv.Edges.Remove(v);
+                vv.ExtraEdges.Remove(v);
+                vv.ExtraEdgeIndex.Remove(v.Index);
             }
+            SpecialVertices.Remove(v);
 
             // The angle-sorted edges of every vertex are cleared, not only those of the deleted
             // vertex's neighbours. They must be built again before the clockwise traversal methods
@@ -273,7 +276,7 @@ namespace WindowsFormsApplication1.Graph
 
 
             // ak by nahodou spojil vrchol sam so sebou, tak sa nic moc neudeje
-            if (v1.Equals(v2))
+            if (v1 != null && v1.Equals(v2))
                 return;
 
             if (v1 != null && v2 != null)

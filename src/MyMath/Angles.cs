@@ -160,7 +160,7 @@ namespace WindowsFormsApplication1.MyMath
         /// </summary>
         internal static double angleToReachVerticalAxis(RSensor rs1)
         {
-            double angleF = angleWithVerticalAxis(rs1.b, rs1.e, rs1.b);
+            double angleF = 360 - angleWithVerticalAxis(rs1.b, rs1.e, rs1.b);
             if (rs1.RotDirection)            //nazna difinuje orientaciu otocenia. [ nastava ak je e.x < b.x]  -> otocenie bude proti smeru hodinovych rucicisk
                 angleF = 360 - angleF;
 

@@ -16,7 +16,7 @@ namespace WindowsFormsApplication1.MyMath
             double dist = Distances.distance(rs.b, rs.e);
             //overenie ci je dlzka lena spravna a nedotyka sa terajsi b stacilo by len over b  = range ale mozno toto je este rychlejsie 
             if (Math.Abs(Distances.distance(rs.b, bs.b) - dist) < Parameters.pointDeviation
-                && Distances.distance(rs.b, bs.b) - dist > Parameters.pointDeviation)
+                && Distances.distance(rs.b, bs.e) - dist > Parameters.pointDeviation)
             {
                 double AngleToBeginPoint = Angles.AngleToReachPoint(rs, bs.b);
                 return new EndsMeeting(bs.b, AngleToBeginPoint);

@@ -130,7 +130,7 @@ namespace WindowsFormsApplication1.MyMath
 
                 // The bases are apart, so an overlap needs both sensors to lie along the line
                 // between the bases at the same angle; a1 and a2 must agree within the tolerance.
-                if (Math.Abs(a1-a2)<Parameters.angleDeviation)
+                if (Math.Abs(a1-a2)<Parameters.angleDeviation || 360 - Math.Abs(a1-a2)<Parameters.angleDeviation)
                 {
                     MyPoint p1;
                     ints = IntersectionMath.intersectionMyLSAndRotSensors(ls, rs1);
@@ -284,7 +284,9 @@ namespace WindowsFormsApplication1.MyMath
                
                 //teraz by sa stat mohlo, ze prave jeden bod bude vec a druhy bude priesecnikom
                 
-                if(Math.Abs(angle % 360-angle2%360)<179)
+                // The difference is taken around the circle, so 359.9 and 0.1 are 0.2 apart.
+                double diff = Math.Abs(angle % 360-angle2%360);
+                if(Math.Min(diff, 360 - diff)<179)
                 {
                     if (distance2 < rlength + deviation && distance1 < rlength + deviation)
                     {

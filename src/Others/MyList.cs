@@ -116,8 +116,8 @@ namespace WindowsFormsApplication1.Others
                         // Builds the window that wraps past the end from the tail and the head.
                         // getListsTogether drops duplicates, so a window with repeated elements
                         // comes out shorter and will fail SameLists.
-                        temp1 = List.GetRange(stenaZac, List.Count() - (stenaZac + 1));
-                        temp2 = List.GetRange(0, (stenaKonec + 1) % List.Count());
+                        temp1 = List.GetRange(stenaZac, List.Count() - stenaZac);
+                        temp2 = List.GetRange(0, stenaKonec % List.Count());
                         temp = getListsTogether(temp1, temp2);
                         if (SameLists(SubList, temp))
                         {

@@ -204,8 +204,7 @@ namespace WindowsFormsApplication1.SNetwork
 
 
         /// <summary>
-        /// Never returns 0: when the angles are equal the result is 1, and for two configurations
-        /// with the same angle each one compares greater than the other.
+        /// Returns 0 for two configurations with the same angle.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -219,10 +218,11 @@ namespace WindowsFormsApplication1.SNetwork
             {
                 return -1;
             }
-            else
+            else if (CO.angle < this.angle)
             {
                 return 1;
             }
+            return 0;
         }
 
         /// <summary>

@@ -46,8 +46,10 @@ namespace WindowsFormsApplication1.SNetwork
                 computeSPEquivalences(conf1, ConfMin, SepMaxOne);
 
                 List<Event> SepMaxTwo = WindowsFormsApplication1.Events.Event.getSepartionsBetweenAngles(ConfMin.angle, conf2.angle, AllEvents);
+                computeSPEquivalences(ConfMin, conf2, SepMaxTwo);
 
                 List<Event> SepMaxThree = WindowsFormsApplication1.Events.Event.getSepartionsBetweenAngles(conf1.angle, ConfMax.angle, AllEvents);
+                computeSPEquivalences(conf1, ConfMax, SepMaxThree);
 
                 List<Event> SepMaxFour = WindowsFormsApplication1.Events.Event.getSepartionsBetweenAngles(ConfMax.angle, conf2.angle, AllEvents);
                 computeSPEquivalences(ConfMax, conf2, SepMaxFour);

@@ -345,6 +345,25 @@ namespace WindowsFormsApplication1.SNetwork
                         specialGraph.addEdge(ne.nv2, v);  //ind nevyuziva lebo predpoklad je ze neextra hrany budu rozlicenj
                         specialGraph.addEdge(ne.nv1, v);
                     }
+                    // Later splits of an edge split here go to the half that holds their point.
+                    Vertex<SPoint> s1 = ne.sv1, s2 = ne.sv2, n1 = ne.nv1, n2 = ne.nv2;
+                    foreach (NewEdges later in newEdges)
+                    {
+                        if (later.sv1.Equals(s1) && later.sv2.Equals(s2) || later.sv1.Equals(s2) && later.sv2.Equals(s1))
+                        {
+                            if (Distances.distance(later.sv1.Data.Location, later.sp.Location) < Distances.distance(later.sv1.Data.Location, v.Data.Location))
+                                later.sv2 = v;
+                            else
+                                later.sv1 = v;
+                        }
+                        if (n1 != null && later.nv1 != null && (later.nv1.Equals(n1) && later.nv2.Equals(n2) || later.nv1.Equals(n2) && later.nv2.Equals(n1)))
+                        {
+                            if (Distances.distance(later.nv1.Data.Location, later.sp.Location) < Distances.distance(later.nv1.Data.Location, v.Data.Location))
+                                later.nv2 = v;
+                            else
+                                later.nv1 = v;
+                        }
+                    }
                 }
             }
             

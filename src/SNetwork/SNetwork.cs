@@ -32,7 +32,7 @@ namespace WindowsFormsApplication1.SNetwork
         public void clearNetwork()
         {
             actualAngle = 0;
-            Program.cloud.sn.Overlaps.Clear();
+            Overlaps.Clear();
             IntersectionsStatic.Clear();
             IntersectionsDynamic.Clear();
             Sensors.Clear();
@@ -107,9 +107,10 @@ namespace WindowsFormsApplication1.SNetwork
             int l = 0;
             foreach (Sensor i in this.Sensors)
             {
-                // The cell is chosen from the begin point b only.
-                k = (int)Math.Floor(i.b.y / mm);
-                l = (int)Math.Floor(i.b.x / mm);
+                // The cell is chosen from the begin point b only; a negative coordinate goes to
+                // the first cell, since the grid starts at the origin.
+                k = Math.Max(0, (int)Math.Floor(i.b.y / mm));
+                l = Math.Max(0, (int)Math.Floor(i.b.x / mm));
                 SensorsInMash[l, k].Add(i);
             }
         }

@@ -279,7 +279,9 @@ namespace WindowsFormsApplication1.SNetwork
                                 {
                                     // A triple is skipped if a type 0 event already names all
                                     // three sensors, or if the triple was checked earlier here.
-                                    if (!existWithActers(s1, s2, s3, Events) && !existWithActers(s1, s2, s3, WithActers))
+                                    // The order with s2 fixed and s3 rotating is not checked, so
+                                    // it does not mark the triple.
+                                    if (!(s2 is BSensor && s3 is RSensor) && !existWithActers(s1, s2, s3, Events) && !existWithActers(s1, s2, s3, WithActers))
                                     {
                                         WithActers wiact = new WithActers();
                                         wiact.addActers(s1, s2);
@@ -319,7 +321,7 @@ namespace WindowsFormsApplication1.SNetwork
                                     {
                                         foreach (Sensor s3 in CloseSensors)
                                         {
-                                            if (!existWithActers(s1, s2, s3, Events) && !existWithActers(s1, s2, s3, WithActers))
+                                            if (!(s2 is BSensor && s3 is RSensor) && !existWithActers(s1, s2, s3, Events) && !existWithActers(s1, s2, s3, WithActers))
                                             {
                                                 WithActers wiact = new WithActers();
                                                 wiact.addActers(s1, s2);
