@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -58,6 +59,35 @@ namespace SensorNetwork.Tests
             {
                 Parameters.RowHeight = 40;
                 Parameters.scaleFactor = 1;
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DecimalPointsInTheFileDoNotDependOnTheCultureAndNegativeCoordinatesDraw()
+        {
+            Siet.Start();
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<SNetwork><BSensor X1=\"-1.5\" Y1=\"2\" X2=\"6.5\" Y2=\"2\" /><RSensor X1=\"3\" Y1=\"3\" X2=\"5\" Y2=\"3\" O=\"0\" /></SNetwork>");
+            CultureInfo kultura = CultureInfo.CurrentCulture;
+            try
+            {
+                // nemecka kultura ma desatinnu ciarku a bodku ako oddelovac tisicov
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                SNetwork sn = XML.getSNetworkFromFile(file);
+                Assert.Equal(new MyPoint(-1.5, 2), sn.Sensors[0].bTriangleNetPoint);
+                XMLsave.saveNetoworkInFile(sn, file);
+                sn = XML.getSNetworkFromFile(file);
+                Assert.Equal(new MyPoint(6.5, 2), sn.Sensors[0].eTriangleNetPoint);
+                CultureInfo.CurrentCulture = kultura;
+
+                Program.cloud.sn = sn;
+                Program.cloud.drawSN(0);
+                Assert.Contains(sn.Sensors[0], sn.SensorsInMash[0, 0]);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = kultura;
                 File.Delete(file);
             }
         }

@@ -47,6 +47,7 @@ namespace WindowsFormsApplication1.Drawing
                 x2 = i * 20 + 30;
                 y2 = 720;
                 gr.DrawLine(coloredPen, x1, y1, x2, y2);
+                coloredPen.Dispose();
             }
 
             gr.Dispose();
@@ -209,6 +210,7 @@ namespace WindowsFormsApplication1.Drawing
                 inY = (int)(i.mp.y * m) - posunY;
                 coloredPen = new Pen(Color.Black, 3);
                 gr.DrawEllipse(coloredPen, inX - 2, inY - 2, 4, 4);
+                coloredPen.Dispose();
             }
 
 
@@ -223,6 +225,7 @@ namespace WindowsFormsApplication1.Drawing
                 inY2 = (int)(i.mp.y * m) - posunY;
                 coloredPen = new Pen(Color.Black, 3);
                 gr.DrawEllipse(coloredPen, inX2 - 2, inY2 - 2, 4, 4);
+                coloredPen.Dispose();
             }
         }
 
@@ -337,6 +340,8 @@ namespace WindowsFormsApplication1.Drawing
 
                 panelGraphks.Clear(Color.FromArgb(240, 240, 240));
 
+                if (TriangleNet != null)
+                    TriangleNet.Dispose();
                 TriangleNet = new Bitmap(pw, ph);
 
                 Graphics gr = Graphics.FromImage(TriangleNet);
@@ -344,6 +349,7 @@ namespace WindowsFormsApplication1.Drawing
                 gr.SmoothingMode = SmoothingMode.AntiAlias;
 
                 drawTraingleNetInGraphic(gr, pw, ph);
+                gr.Dispose();
 
                 panelGraphks.DrawImage(TriangleNet, 0, 0);
             }
@@ -365,6 +371,7 @@ namespace WindowsFormsApplication1.Drawing
         private void drawTraingleNetInGraphic(Graphics gr, int pw, int ph)
         {
             Pen sitPen = new Pen(Color.Gray, 1);
+            Font font = new Font("Arial", 7);
 
             int beg = Parameters.RowHeight;
             double myConst = Parameters.myconst;
@@ -388,19 +395,19 @@ namespace WindowsFormsApplication1.Drawing
                     j = -2;
                 }
                 int k = 0;
-                gr.DrawString((i / beg).ToString(), new Font("Arial", 7), Brushes.Gray, new PointF(0, i + 2));
+                gr.DrawString((i / beg).ToString(), font, Brushes.Gray, new PointF(0, i + 2));
                 while (a * k <= pw - a)
                 {
                     // Column numbers are written only on the first row.
                     if (i <= beg - 2)
                     {
-                        gr.DrawString(((k - 1)).ToString(), new Font("Arial", 7), Brushes.Gray, new PointF((int)((k + j) * a - 6), i + 2));
+                        gr.DrawString(((k - 1)).ToString(), font, Brushes.Gray, new PointF((int)((k + j) * a - 6), i + 2));
                     }
 
                     k++;
                     if (i <= beg - 2)
                     {
-                        gr.DrawString(((k - 1)).ToString(), new Font("Arial", 7), Brushes.Gray, new PointF((int)((k + j) * a - 6), i + 2));
+                        gr.DrawString(((k - 1)).ToString(), font, Brushes.Gray, new PointF((int)((k + j) * a - 6), i + 2));
                     }
                     gr.DrawLine(sitPen, (int)((k + j) * a), i, (int)((k + j + 1) * a), i + beg);
                     gr.DrawLine(sitPen, (int)((k + j) * a), i, (int)((k + j - 1) * a), i + beg);
@@ -417,6 +424,8 @@ namespace WindowsFormsApplication1.Drawing
 
 
             }
+            font.Dispose();
+            sitPen.Dispose();
         }
 
         /// <summary>
@@ -466,6 +475,7 @@ namespace WindowsFormsApplication1.Drawing
                             gr.DrawLine(coloredPen, x1, y1, x2, y2);
                         }
                     }
+                    coloredPen.Dispose();
                 }
             }
 
@@ -511,6 +521,7 @@ namespace WindowsFormsApplication1.Drawing
                 posunYgrafu = -posunY;
             }
 
+            Font font = new Font("Tahoma", 15);
             foreach (var v1 in graph.Vertices)
             {
                 x1 = (int)(v1.Data.Location.x * m) + posunXgrafu;
@@ -518,11 +529,11 @@ namespace WindowsFormsApplication1.Drawing
 
                 if (v1.Data.AddedAsEventLocation)
                 {
-                    gr.DrawString(v1.Index.ToString(), new Font("Tahoma", 15), Brushes.Red, new PointF(x1, y1));
+                    gr.DrawString(v1.Index.ToString(), font, Brushes.Red, new PointF(x1, y1));
                 }
                 else
                 {
-                    gr.DrawString(v1.Index.ToString(), new Font("Tahoma", 15), Brushes.Black, new PointF(x1, y1));
+                    gr.DrawString(v1.Index.ToString(), font, Brushes.Black, new PointF(x1, y1));
                 }
 
                 int alpha = Color.Green.A;
@@ -558,7 +569,7 @@ namespace WindowsFormsApplication1.Drawing
 
 
             }
-
+            font.Dispose();
         }
 
         private void drawSimpleArea(SimpleArea SArea, Graphics gr)
@@ -606,6 +617,7 @@ namespace WindowsFormsApplication1.Drawing
             {
                 gr.FillPolygon(brush, pm);
             }
+            brush.Dispose();
 
 
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using WindowsFormsApplication1.MyMath;
@@ -46,12 +47,11 @@ namespace WindowsFormsApplication1.XMLwork
                 foreach (XmlNode node in nodeListB)
                 {
                     double x1, x2, y1, y2;
-                    // Double.Parse uses the current culture, so a decimal point may be rejected on
-                    // systems that use a comma.
-                    x1 = Double.Parse(node.Attributes["X1"].Value);
-                    x2 = Double.Parse(node.Attributes["X2"].Value);
-                    y1 = Double.Parse(node.Attributes["Y1"].Value);
-                    y2 = Double.Parse(node.Attributes["Y2"].Value);
+                    // The file always uses a decimal point, whatever the system's culture.
+                    x1 = Double.Parse(node.Attributes["X1"].Value, CultureInfo.InvariantCulture);
+                    x2 = Double.Parse(node.Attributes["X2"].Value, CultureInfo.InvariantCulture);
+                    y1 = Double.Parse(node.Attributes["Y1"].Value, CultureInfo.InvariantCulture);
+                    y2 = Double.Parse(node.Attributes["Y2"].Value, CultureInfo.InvariantCulture);
                     
                     Sensor s = new BSensor(x1, y1, x2, y2);
                     sn.AddSensor(s);
@@ -62,10 +62,10 @@ namespace WindowsFormsApplication1.XMLwork
                     double x1, x2, y1, y2;
                     bool bol;
                     
-                    x1 = Double.Parse(node.Attributes["X1"].Value);
-                    x2 = Double.Parse(node.Attributes["X2"].Value);
-                    y1 = Double.Parse(node.Attributes["Y1"].Value);
-                    y2 = Double.Parse(node.Attributes["Y2"].Value);
+                    x1 = Double.Parse(node.Attributes["X1"].Value, CultureInfo.InvariantCulture);
+                    x2 = Double.Parse(node.Attributes["X2"].Value, CultureInfo.InvariantCulture);
+                    y1 = Double.Parse(node.Attributes["Y1"].Value, CultureInfo.InvariantCulture);
+                    y2 = Double.Parse(node.Attributes["Y2"].Value, CultureInfo.InvariantCulture);
                     // The O attribute is true only when its value is exactly "1". Any other value
                     // gives false.
                     bol = node.Attributes["O"].Value == "1";

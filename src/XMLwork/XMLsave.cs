@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using WindowsFormsApplication1.SNetwork;
@@ -40,10 +41,10 @@ namespace WindowsFormsApplication1.XMLwork
                 // actual type.
                 if (s is BSensor) sNode = doc.CreateElement("BSensor");
                 else sNode = doc.CreateElement("RSensor");
-                atr1.Value = s.bTriangleNetPoint.x.ToString();
-                atr2.Value = s.bTriangleNetPoint.y.ToString();
-                atr3.Value = s.eTriangleNetPoint.x.ToString();
-                atr4.Value = s.eTriangleNetPoint.y.ToString();
+                atr1.Value = s.bTriangleNetPoint.x.ToString(CultureInfo.InvariantCulture);
+                atr2.Value = s.bTriangleNetPoint.y.ToString(CultureInfo.InvariantCulture);
+                atr3.Value = s.eTriangleNetPoint.x.ToString(CultureInfo.InvariantCulture);
+                atr4.Value = s.eTriangleNetPoint.y.ToString(CultureInfo.InvariantCulture);
                 // Attributes are appended in the order Y2, X2, Y1, X1, so they show up reversed in
                 // the file. Any reader should look attributes up by name rather than by position.
                 sNode.Attributes.Append(atr4);
@@ -54,10 +55,10 @@ namespace WindowsFormsApplication1.XMLwork
                 {
                     // These assignments change attributes that are already appended, so they
                     // replace the values set above and add no second copy.
-                    atr1.Value = ((RSensor)s).bTriangleNetPoint.x.ToString();
-                    atr2.Value = ((RSensor)s).bTriangleNetPoint.y.ToString();
-                    atr3.Value = ((RSensor)s).eTriangleNetPoint.x.ToString();
-                    atr4.Value = ((RSensor)s).eTriangleNetPoint.y.ToString();
+                    atr1.Value = ((RSensor)s).bTriangleNetPoint.x.ToString(CultureInfo.InvariantCulture);
+                    atr2.Value = ((RSensor)s).bTriangleNetPoint.y.ToString(CultureInfo.InvariantCulture);
+                    atr3.Value = ((RSensor)s).eTriangleNetPoint.x.ToString(CultureInfo.InvariantCulture);
+                    atr4.Value = ((RSensor)s).eTriangleNetPoint.y.ToString(CultureInfo.InvariantCulture);
                     atrRD.Value = ((RSensor)s).RotDirection ? "1" : "0";
                     sNode.Attributes.Append(atrRD);
                     // The A attribute is written only for a positive detection angle. A reader has
