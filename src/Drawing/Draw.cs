@@ -536,14 +536,7 @@ namespace WindowsFormsApplication1.Drawing
                     gr.DrawString(v1.Index.ToString(), font, Brushes.Black, new PointF(x1, y1));
                 }
 
-                int alpha = Color.Green.A;
-                int red = Color.Green.R;
-                int green = Color.Green.G;
-                int blue = Color.Green.B;
-                Color edglColor = Color.FromArgb(200, red, green, blue);
-                // The green with alpha 200 is overwritten by plain green, so edges are drawn fully
-                // opaque.
-                edglColor = Color.Green;
+                Color edglColor = Color.Green;
 
                 if (drawEdges)
                 {
@@ -588,7 +581,6 @@ namespace WindowsFormsApplication1.Drawing
             }
             foreach (var sp in SArea.Polygon)
             {
-                var x = sp.Location.x;
                 pm[poi] = sp.Location.ToPoint(posunXgrafu, posunYgrafu);
                 poi++;
             }
@@ -596,12 +588,10 @@ namespace WindowsFormsApplication1.Drawing
             Color col;
             // The colour cycles through the palette by area index; area 22 uses Colors[1].
             col = Colors[SArea.actualIndex % Colors.Length];
-            int alpha = col.A;
             int red = col.R;
             int green = col.G;
             int blue = col.B;
-            Color edglColor = col;
-            brush.Color = edglColor;
+            brush.Color = col;
             if (SArea.clear)
             {
                 brush.Color = Color.White;

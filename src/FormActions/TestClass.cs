@@ -137,7 +137,6 @@ namespace WindowsFormsApplication1.FormActions
 
             RSensor r1 = new RSensor(b, e, false);
             RSensor r2 = new RSensor(b4, e4, true);
-            EndsMeeting ee= EndsMeetingMath.GetEndsMeeting(r1, r2);
             Program.cloud.draw.DrawSensor(r1);
             Program.cloud.draw.DrawSensor(r2);
             Overlap ov1 = OverlapMath.getOverlap(r1, r2)[0];
@@ -162,7 +161,6 @@ namespace WindowsFormsApplication1.FormActions
 
             RSensor r1 = new RSensor(b, e, false);
             RSensor r2 = new RSensor(b4, e4, true);
-            EndsMeeting ee = EndsMeetingMath.GetEndsMeeting(r1, r2);
             Program.cloud.draw.DrawSensor(r1);
             Program.cloud.draw.DrawSensor(r2);
             Overlap ov1 = OverlapMath.getOverlap(r1, r2)[0];

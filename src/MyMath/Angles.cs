@@ -95,16 +95,11 @@ namespace WindowsFormsApplication1.MyMath
 
             double rad = Math.Acos(numCos);
 
-            // The sine-based value is computed but does not affect the result. Only the cosine
-            // angle is returned, in degrees from 0 to 180.
+            // Only the cosine angle is returned, in degrees from 0 to 180.
             if (dist1_2 * Math.Sin(rad) != 0 && dist1_3 == 0)               //vypocitat na zaklade vzdialenosti je deliteln cislo
                 throw new Exception("distance cannot be 0");
 
-            double numSin = (dist1_2 * Math.Sin(rad)) / dist1_3;
-            double radSin = Math.Asin(numSin);
-            radSin = RadianToDegree(radSin);
             rad = RadianToDegree(rad);
-            radSin = Math.Round(radSin);
 
             if(double.IsNaN(rad))
                 throw new Exception("B is not a number");

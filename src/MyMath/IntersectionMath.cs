@@ -113,8 +113,6 @@ namespace WindowsFormsApplication1.MyMath
             double y2 = line[3] - circle[1];
 
             double radius = Distances.distance(circle[0], circle[1], circle[2], circle[3]);
-            double Dist1 = Distances.distance(circle[0], circle[1], line[0], line[1]);
-            double Dist2 = Distances.distance(circle[0], circle[1], line[2], line[3]);
             
             double dx = x2 - x1;
             double dy = y2 - y1;

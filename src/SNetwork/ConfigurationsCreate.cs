@@ -28,8 +28,7 @@ namespace WindowsFormsApplication1.SNetwork
             {
                 foreach (double angled in cl)
                 {
-                    double oan = (double)angled;
-                    anglesOfEvents.Add(oan + i * 360);
+                    anglesOfEvents.Add(angled + i * 360);
                 }
 
                 
@@ -41,15 +40,13 @@ namespace WindowsFormsApplication1.SNetwork
             foreach (double a in anglesOfEvents)
             {
                 
-                double aa = (double)a;
-                Program.cloud.WriteToLog(aa.ToString());
+                Program.cloud.WriteToLog(a.ToString());
             }
 
             foreach (double AngleToStep in anglesOfEvents)
             {
 
-                double atoStep = (double)AngleToStep;
-                Configurations.Add(Configuration.makeConfiguration(atoStep, sn, allEvents, null));
+                Configurations.Add(Configuration.makeConfiguration(AngleToStep, sn, allEvents, null));
                             //teraz tu robim KONFIGURACIE
             }
 
@@ -77,12 +74,11 @@ namespace WindowsFormsApplication1.SNetwork
 
         private static bool existAngleInList(double p, List<double> allAngles)
         {
-            foreach (Double other in allAngles)
+            foreach (double other in allAngles)
             {
                 
 
-                double o = (double)other;
-                if (WindowsFormsApplication1.MyMath.Angles.sameAngles(p, o))
+                if (WindowsFormsApplication1.MyMath.Angles.sameAngles(p, other))
                     return true;
             }
 

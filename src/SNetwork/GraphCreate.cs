@@ -266,22 +266,21 @@ namespace WindowsFormsApplication1.SNetwork
                                 if (!neighb.Equals(ex1Vrt) && !neighb.Equals(ex2Vrt) && !neighb.Equals(vrt)
                                     && ! vrt.ExtraEdges.Contains(neighb))   //vrchol v2 nie je jeho extra hrana
                                 { //vypocita varcholy hrany sa prekryvaju
-                                    Vertex<SPoint> vrt1 = ex1Vrt, vrt2 = ex2Vrt, neigh1 = vrt, neigh2 = neighb; 
-                                    mp = IntersectionMath.Intersection(vrt1.Data.Location, vrt2.Data.Location, neigh1.Data.Location, neigh2.Data.Location);
+                                    mp = IntersectionMath.Intersection(ex1Vrt.Data.Location, ex2Vrt.Data.Location, vrt.Data.Location, neighb.Data.Location);
                                     if (mp != null)
                                     {
                                         // The new point takes the angle of the crossed edge's
                                         // vertex, so equality with existing points is checked at
                                         // that angle.
-                                        sp = new SPoint(null, null, null, neigh1.Data.Angle, mp);
+                                        sp = new SPoint(null, null, null, vrt.Data.Angle, mp);
 
                                         // If the crossing equals an endpoint of the other edge,
                                         // the extra edge only passes through that vertex. Only the
                                         // extra edge is split.
-                                        if (sp.Equals(neigh1.Data)  || sp.Equals(neigh2.Data))
+                                        if (sp.Equals(vrt.Data)  || sp.Equals(neighb.Data))
                                         { //na hrane vsak sa prekrivajue, ale nie pretinaju sa priesecik je na hrane
 
-                                            newE = new NewEdges(vrt1, vrt2, null, null, sp, false);
+                                            newE = new NewEdges(ex1Vrt, ex2Vrt, null, null, sp, false);
                                             if (!newEdges.Contains(newE))
                                                 newEdges.Add(newE);
                                                 
@@ -289,7 +288,7 @@ namespace WindowsFormsApplication1.SNetwork
                                         else
                                         { //krizuju sa 4 vrcholy
                                             
-                                            newE = new NewEdges(vrt1, vrt2, neigh1, neigh2, sp, false);
+                                            newE = new NewEdges(ex1Vrt, ex2Vrt, vrt, neighb, sp, false);
                                             if (!newEdges.Contains(newE))
                                                 newEdges.Add(newE);
                                         }

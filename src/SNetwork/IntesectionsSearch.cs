@@ -148,7 +148,7 @@ namespace WindowsFormsApplication1.SNetwork
                                     if (!s1.hasOverlapWith(s2)) {
                                         mp = IntersectionMath.intersectionBeamSensors(s1, s2);
                                         if (mp != null) {
-                                            i = new Intersection((double)mp.x, (double)mp.y);
+                                            i = new Intersection(mp.x, mp.y);
                                             i.addActers(s1, s2);
                                             i.addActersPair(new PairOfActers(s1, s2));
                                             s1.addIntersectionDynamic(i);
@@ -192,7 +192,7 @@ namespace WindowsFormsApplication1.SNetwork
                                     if (!s1.hasOverlapWith(s2)) {
                                         mp = IntersectionMath.intersectionBeamSensors(s1, s2);
                                         if (mp != null) {
-                                            i = new Intersection((double)mp.x, (double)mp.y);
+                                            i = new Intersection(mp.x, mp.y);
                                             i.addActers(s1, s2);
                                             i.addActersPair(new PairOfActers(s1, s2));
                                             s1.addIntersectionStatic(i);

@@ -82,7 +82,6 @@ namespace WindowsFormsApplication1.SNetwork
             if (ev == null)
                 return null;
 
-            double originRotate = originalRotate;
             sn.rotateNetwork(ev.angle);
 
             if (ev.Acters.Count() != 2 || ev.type == Event.UNDEFINED)
@@ -137,7 +136,7 @@ namespace WindowsFormsApplication1.SNetwork
 
                 // The fraction is applied at the starting angle because the stored point has to
                 // fit the sensor as it is positioned after IntegrateEventsInSN rotates it back.
-                sn.rotateNetwork(originRotate);
+                sn.rotateNetwork(originalRotate);
                 newLoc = new MyPoint(Left.b.x + normalize*(Left.e.x - Left.b.x),
                 Left.b.y + normalize*(Left.e.y - Left.b.y));
                 mpwds = new MyPointWithDist(newLoc, dist);
@@ -155,7 +154,7 @@ namespace WindowsFormsApplication1.SNetwork
                 lng = Right.getLength();
                 normalize = dist/lng;
 
-                sn.rotateNetwork(originRotate);
+                sn.rotateNetwork(originalRotate);
                 newLoc = new MyPoint(Right.b.x + normalize*(Right.e.x - Right.b.x),
                 Right.b.y + normalize*(Right.e.y - Right.b.y));
                 mpwds = new MyPointWithDist(newLoc, dist);
@@ -180,7 +179,6 @@ namespace WindowsFormsApplication1.SNetwork
             if (ev == null)
                 return null;
 
-            double originRotate = originalRotate;
             sn.rotateNetwork(ev.angle);
 
             if (ev.Acters.Count() != 2 || ev.type == Event.UNDEFINED || ev.type == Event.OVERLAP)
@@ -243,7 +241,7 @@ namespace WindowsFormsApplication1.SNetwork
             double lngs = addToSensor.getLength();
             double normalizes = distms / lngs;
             
-            sn.rotateNetwork(originRotate);
+            sn.rotateNetwork(originalRotate);
 
             MyPoint newLocs = new MyPoint(addToSensor.b.x + normalizes * (addToSensor.e.x - addToSensor.b.x),
             addToSensor.b.y + normalizes * (addToSensor.e.y - addToSensor.b.y));

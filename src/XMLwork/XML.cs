@@ -36,8 +36,6 @@ namespace WindowsFormsApplication1.XMLwork
                 path = filename;
             try
             {
-                string xmlstr = File.ReadAllText(path);
-
                 XmlDocument doc = new System.Xml.XmlDocument();
                 // With a null resolver, external references in the file are not loaded.
                 doc.XmlResolver = null;
@@ -93,7 +91,7 @@ namespace WindowsFormsApplication1.XMLwork
                 return false;
             }
             
-            Console.WriteLine("uspesne precitany subor xml:"+path.ToString());
+            Console.WriteLine("uspesne precitany subor xml:"+path);
             // Runs only after a successful load, so the network is rebuilt from the sensors that
             // were just added.
             sn.resetActualNetwork();

@@ -22,7 +22,7 @@ namespace WindowsFormsApplication1.XMLwork
         /// all under a single SNetwork root. Returns true only when the save succeeds, since any
         /// exception from doc.Save goes to the caller.
         /// </summary>
-        internal static bool saveNetoworkInFile(SNetwork.SNetwork sn, string p)
+        internal static bool saveNetoworkInFile(SNetwork.SNetwork sn, string path)
         {
             XmlDocument doc = new XmlDocument();
             XmlNode root = doc.CreateElement("SNetwork");
@@ -83,9 +83,8 @@ namespace WindowsFormsApplication1.XMLwork
             sNode = doc.CreateElement("RowHeight");
             sNode.Attributes.Append(attrDA);
             root.AppendChild(sNode);
-            string path = p;
             doc.Save(path);
-            Program.cloud.WriteToLog("uspesne zapisane do suboru:"+path.ToString());
+            Program.cloud.WriteToLog("uspesne zapisane do suboru:"+path);
             return true;
         }
 
