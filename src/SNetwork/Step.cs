@@ -277,7 +277,7 @@ namespace WindowsFormsApplication1.SNetwork
                             {
                                 foreach (Sensor s3 in SensorsAll)
                                 {
-                                    // A triple is skipped if a type 0 event already names all
+                                    // A triple is skipped if an undefined event already names all
                                     // three sensors, or if the triple was checked earlier here.
                                     // The order with s2 fixed and s3 rotating is not checked, so
                                     // it does not mark the triple.
@@ -382,8 +382,9 @@ namespace WindowsFormsApplication1.SNetwork
                 {
                     if (five)
                     {
-                        // Type 0 marks three-sensor events, and existWithActers depends on it.
-                        eve = new Event(Secound.angle, 0, l1);
+                        // Event.UNDEFINED marks three-sensor events, and existWithActers depends
+                        // on it.
+                        eve = new Event(Secound.angle, Event.UNDEFINED, l1);
                         eve.addActer(s1);
                         eve.addActers(s2, s3);
                         if (!Events.Contains(eve))
@@ -404,7 +405,7 @@ namespace WindowsFormsApplication1.SNetwork
                         double anglePom = Angles.AngleToReachPoint((s1 as RSensor), l1);
                         if (anglePom < (Secound.angle - First.angle) + Parameters.angleDeviation)
                         {
-                            eve = new Event(First.angle + anglePom, 0, l1);
+                            eve = new Event(First.angle + anglePom, Event.UNDEFINED, l1);
                             eve.addActer(s1);
                             eve.addActers(s2, s3);
                             if (!Events.Contains(eve))
@@ -433,7 +434,7 @@ namespace WindowsFormsApplication1.SNetwork
                         {
                             // No meeting point is computed in this branch, so the event is placed
                             // at the origin.
-                            eve = new Event(First.angle + (v3), 0, new MyPoint(0, 0));
+                            eve = new Event(First.angle + (v3), Event.UNDEFINED, new MyPoint(0, 0));
                             eve.addActer(s1);
                             eve.addActers(s2, s3);
                             if (!Events.Contains(eve))
@@ -473,7 +474,7 @@ namespace WindowsFormsApplication1.SNetwork
                         // branches.
                         if ((minAngle + maxAngle) / 2 <= PossiblyFoundAngle)
                         {
-                            eve = new Event(First.angle + ((minAngle + maxAngle) / 2), 0, new MyPoint(0, 0));
+                            eve = new Event(First.angle + ((minAngle + maxAngle) / 2), Event.UNDEFINED, new MyPoint(0, 0));
                             eve.addActer(s1);
                             eve.addActers(s2, s3);
                             if (!Events.Contains(eve))
@@ -487,13 +488,13 @@ namespace WindowsFormsApplication1.SNetwork
         }
 
         /// <summary>
-        /// Only type 0 events count, and the order of the three sensors does not matter.
+        /// Only undefined events count, and the order of the three sensors does not matter.
         /// </summary>
         private bool existWithActers(Sensor s1, Sensor s2, Sensor s3, List<Event> Events)
         {
             foreach (Event ev in Events)
             {
-                if (ev.type == 0)
+                if (ev.type == Event.UNDEFINED)
                 {
                     if (ev.Acters.Contains(s1) && ev.Acters.Contains(s2) && ev.Acters.Contains(s3))
                     {
