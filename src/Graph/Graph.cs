@@ -146,8 +146,8 @@ namespace WindowsFormsApplication1.Graph
 
         }
 
-        // konvertuje. Vstup - zoznam indexov - Vystup zoznam vrcholov
-        public List<Vertex<T>> ListOfIndexesToListOfVertices(List<Vertex<T>> l)
+        // skopiruje zoznam vrcholov
+        public List<Vertex<T>> CopyListOfVertices(List<Vertex<T>> l)
         {
             List<Vertex<T>> tempf = new List<Vertex<T>>();
 

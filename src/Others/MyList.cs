@@ -31,11 +31,11 @@ namespace WindowsFormsApplication1.Others
         {
             if (l1.Count != l2.Count) return false;
             T zaciatok = l1.First();
-            int pocWrong = l2.Count(i => i.Equals(zaciatok));
+            int pocZac = l2.Count(i => i.Equals(zaciatok));
             int poz = -1;
             // Tries each place where l1's first element appears in l2. When IndexOf runs out it
             // returns -1, and the loop then falls back to position 0.
-            for (int k = 0; k <= pocWrong; k++)
+            for (int k = 0; k <= pocZac; k++)
             {
                 poz = l2.IndexOf(zaciatok, poz + 1);
                 if (poz == -1) poz = 0;
@@ -97,12 +97,12 @@ namespace WindowsFormsApplication1.Others
             int poz = -1; 
             // Sets the range of start offsets tried around each match. For SubList 3 and List 8,
             // this is max(2, 8-3 in integer /2, +1) = 3.
-            int varecko = Math.Max(SubList.Count() - 1, (List.Count() - SubList.Count()) / 2 + 1 );
+            int rozsah = Math.Max(SubList.Count() - 1, (List.Count() - SubList.Count()) / 2 + 1 );
             for (int j = 0; j <= pocZac; j++)
             {
                 poz = List.IndexOf(zaciatok, poz + 1);
                 if (poz == -1) poz = 0;
-                for (int i = -varecko; i <= varecko; i++)
+                for (int i = -rozsah; i <= rozsah; i++)
                 {
                     int stenaZac = (poz + i + List.Count()) % List.Count();
                     int stenaKonec = stenaZac + SubList.Count;

@@ -92,7 +92,7 @@ namespace WindowsFormsApplication1.SNetwork
         /// <param name="v1"> vertex</param>
         private static void sortEdgesOfVertex(Graph<SPoint> g, Vertex<SPoint> v1)
         {
-            List<Vertex<SPoint>> retList = g.ListOfIndexesToListOfVertices(v1.Edges);
+            List<Vertex<SPoint>> retList = g.CopyListOfVertices(v1.Edges);
             MyPoint myt1 = v1.Data.Location;
             // Reference point one unit below the vertex, so angles are measured from the negative
             // y direction.

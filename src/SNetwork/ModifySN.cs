@@ -200,10 +200,10 @@ namespace WindowsFormsApplication1.SNetwork
                 double firstEndtoPointDist = Distances.distance(first.e, ev.location);
                 double firstBeginToPointDist = Distances.distance(first.b, ev.location);
                 double secondEndToPointDist = Distances.distance(secound.e, ev.location);
-                double secouuendBeginToPointDist = Distances.distance(secound.b, ev.location);
+                double secondBeginToPointDist = Distances.distance(secound.b, ev.location);
 
                 double minFirst = Math.Min(firstBeginToPointDist, firstEndtoPointDist);
-                double minSecond = Math.Min(secouuendBeginToPointDist, secondEndToPointDist);
+                double minSecond = Math.Min(secondBeginToPointDist, secondEndToPointDist);
 
 
                 addToSensor = (minFirst < minSecond ? secound : first);

@@ -58,7 +58,7 @@ namespace WindowsFormsApplication1.XMLwork
                 foreach (XmlNode node in nodeListR)
                 {
                     double x1, x2, y1, y2;
-                    bool bol;
+                    bool direction;
                     
                     x1 = Double.Parse(node.Attributes["X1"].Value, CultureInfo.InvariantCulture);
                     x2 = Double.Parse(node.Attributes["X2"].Value, CultureInfo.InvariantCulture);
@@ -66,8 +66,8 @@ namespace WindowsFormsApplication1.XMLwork
                     y2 = Double.Parse(node.Attributes["Y2"].Value, CultureInfo.InvariantCulture);
                     // The O attribute is true only when its value is exactly "1". Any other value
                     // gives false.
-                    bol = node.Attributes["O"].Value == "1";
-                    Sensor s = new RSensor(x1, y1, x2, y2, bol);
+                    direction = node.Attributes["O"].Value == "1";
+                    Sensor s = new RSensor(x1, y1, x2, y2, direction);
                     sn.AddSensor(s);
                 }
 
