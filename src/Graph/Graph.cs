@@ -375,12 +375,12 @@ namespace WindowsFormsApplication1.Graph
             return getIndexOfExtraEdge(v1, v2);
         }
 
-        // test all paths véetky cesty
+        // test all paths všetky cesty
         // zapamatovanie sa - VISITED list vrcholov kde sme boli
         // ak uz tam sme, nenavstivujeme znovu
         private List<Vertex<T>> visited;
 
-        // params - zaciatocny vrchol , initial - vrchol ktorý sa snaèíme dosiahnu
+        // params - zaciatocny vrchol , initial - vrchol ktorý sa snažíme dosiahnuť
         public void dfs(Vertex<T> v, Vertex<T> initial)
         {
             // update zoznamu vrcholov ktoré boli navštívené
@@ -409,7 +409,7 @@ namespace WindowsFormsApplication1.Graph
             return cycles;
         }
 
-        // overí èi už cyklus nie je v liste cyklov. Ak nie je, prida ho tam.
+        // overí či už cyklus nie je v liste cyklov. Ak nie je, prida ho tam.
         private void checkExistAndAddCycle()
         {
             bool retbool = false;

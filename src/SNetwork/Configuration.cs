@@ -101,7 +101,7 @@ namespace WindowsFormsApplication1.SNetwork
             {
 
                 ownerSensorList = new List<Sensor>() { sensor };
-                //pøidáme krajní body senzoru
+                //přidáme krajní body senzoru
                 BegSP = new SPoint(ownerSensorList, ownerSensorList, null, angle, sensor.b);
                 EndSP = new SPoint(ownerSensorList, null, ownerSensorList, angle, new MyPoint(sensor.e.x, sensor.e.y));
 

@@ -59,7 +59,7 @@ namespace WindowsFormsApplication1.SNetwork
             return copy;
         }
 
-        // rozdeli senozory do casti - optimalizacia. Kazdy senzor ma prib¨®zakazaný èas na spracovanie ktorý sa okamžite mení s poètom senzorov.
+        // rozdeli senozory do casti - optimalizacia. Kazdy senzor ma prib¨®zakazaný čas na spracovanie ktorý sa okamžite mení s počtom senzorov.
         // Siet senzorov je rozdelena do menšej mriežky v ktorej narazme s interacie prudu chodu 
         public void SepareteSensorsIntoMash()
         {
@@ -351,7 +351,7 @@ namespace WindowsFormsApplication1.SNetwork
             return retstring;
         }
 
-        // vráti zoh¨¢òujci všetky body ktoré sa nachádzajú v mriezke v i, j - ako najblistu mriezku
+        // vráti zohľadňujúci všetky body ktoré sa nachádzajú v mriezke v i, j - ako najblistu mriezku
         internal List<Sensor> getCloseSensors(int i, int j)
         {
             // zobral som do uvahy ze priemerne od jedného senzoru sa najde 20 dalsich/-
