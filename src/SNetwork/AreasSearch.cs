@@ -259,7 +259,6 @@ namespace WindowsFormsApplication1.SNetwork
         #region specialne oblasti (v dalsich konfiguraciach)
 
         /// <summary>
-        /// Krok 2.1
         /// najde vsetky oblasty v dalsich konfiguraciach AdditionalConf. Vrati to v ich zozname
         /// </summary>
         /// <param name="AdditionalConfigs">mensie konfiguracie pre ktore hladame oblasti</param>
