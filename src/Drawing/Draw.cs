@@ -401,13 +401,13 @@ namespace WindowsFormsApplication1.Drawing
                     // Column numbers are written only on the first row.
                     if (i <= beg - 2)
                     {
-                        gr.DrawString(((k - 1)).ToString(), font, Brushes.Gray, new PointF((int)((k + j) * a - 6), i + 2));
+                        gr.DrawString((k - 1).ToString(), font, Brushes.Gray, new PointF((int)((k + j) * a - 6), i + 2));
                     }
 
                     k++;
                     if (i <= beg - 2)
                     {
-                        gr.DrawString(((k - 1)).ToString(), font, Brushes.Gray, new PointF((int)((k + j) * a - 6), i + 2));
+                        gr.DrawString((k - 1).ToString(), font, Brushes.Gray, new PointF((int)((k + j) * a - 6), i + 2));
                     }
                     gr.DrawLine(sitPen, (int)((k + j) * a), i, (int)((k + j + 1) * a), i + beg);
                     gr.DrawLine(sitPen, (int)((k + j) * a), i, (int)((k + j - 1) * a), i + beg);

@@ -261,8 +261,6 @@ namespace WindowsFormsApplication1.SNetwork
             {
 
 
-                if (i is RSensor)
-                    ((RSensor)i).resetPosition();
                 i.resetPosition();
             }
         }
@@ -297,14 +295,14 @@ namespace WindowsFormsApplication1.SNetwork
             {
 
                 if (sens is RSensor)
-                    ((RSensor)sens).RotateSensor(actualAngle);
+                    sens.RotateSensor(actualAngle);
 
                 if (sens is BSensor)
-                    ((BSensor)sens).RotateSensor(actualAngle);
+                    sens.RotateSensor(actualAngle);
                 if (sens is BSensor)
                 {
-                    ((BSensor)sens).IntersectionsDynamic.Clear();
-                    ((BSensor)sens).ActualSPsWithDist.Clear();
+                    sens.IntersectionsDynamic.Clear();
+                    sens.ActualSPsWithDist.Clear();
                 }
 
             }

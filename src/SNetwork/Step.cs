@@ -401,7 +401,7 @@ namespace WindowsFormsApplication1.SNetwork
                     // angleDeviation.
                     if (s2 is BSensor && s3 is BSensor)
                     {
-                        (s1 as RSensor).RotateSensorFromInitial(First.angle);
+                        s1.RotateSensorFromInitial(First.angle);
                         double anglePom = Angles.AngleToReachPoint((s1 as RSensor), l1);
                         if (anglePom < (Secound.angle - First.angle) + Parameters.angleDeviation)
                         {
@@ -419,8 +419,8 @@ namespace WindowsFormsApplication1.SNetwork
                     // 3 give 2.
                     if (s3 is BSensor && s2 is RSensor)
                     {
-                        (s2 as RSensor).RotateSensorFromInitial(First.angle);
-                        (s1 as RSensor).RotateSensorFromInitial(First.angle);
+                        s2.RotateSensorFromInitial(First.angle);
+                        s1.RotateSensorFromInitial(First.angle);
                         double anglePom1 = Angles.AngleToReachPoint((s1 as RSensor), l1);
                         double anglePom2 = Angles.AngleToReachPoint((s2 as RSensor), l2);
                         double l1l2 = Distances.distance(l1, l2);
@@ -448,9 +448,9 @@ namespace WindowsFormsApplication1.SNetwork
                     // 1/(1/2+1/3+1/6) = 1.
                     if (s3 is RSensor && s2 is RSensor)
                     {
-                        (s3 as RSensor).RotateSensorFromInitial(First.angle);
-                        (s2 as RSensor).RotateSensorFromInitial(First.angle);
-                        (s1 as RSensor).RotateSensorFromInitial(First.angle);
+                        s3.RotateSensorFromInitial(First.angle);
+                        s2.RotateSensorFromInitial(First.angle);
+                        s1.RotateSensorFromInitial(First.angle);
                         double anglePom1 = Angles.AngleToReachPoint((s1 as RSensor), l1);
                         double anglePom2 = Angles.AngleToReachPoint((s2 as RSensor), l2);
                         double anglePom3 = Angles.AngleToReachPoint((s3 as RSensor), FirstL1);

@@ -53,12 +53,6 @@ namespace WindowsFormsApplication1.XMLwork
                 sNode.Attributes.Append(atr1);
                 if (s is RSensor)
                 {
-                    // These assignments change attributes that are already appended, so they
-                    // replace the values set above and add no second copy.
-                    atr1.Value = ((RSensor)s).bTriangleNetPoint.x.ToString(CultureInfo.InvariantCulture);
-                    atr2.Value = ((RSensor)s).bTriangleNetPoint.y.ToString(CultureInfo.InvariantCulture);
-                    atr3.Value = ((RSensor)s).eTriangleNetPoint.x.ToString(CultureInfo.InvariantCulture);
-                    atr4.Value = ((RSensor)s).eTriangleNetPoint.y.ToString(CultureInfo.InvariantCulture);
                     atrRD.Value = ((RSensor)s).RotDirection ? "1" : "0";
                     sNode.Attributes.Append(atrRD);
                     // The A attribute is written only for a positive detection angle. A reader has
