@@ -536,17 +536,14 @@ namespace WindowsFormsApplication1.Drawing
                     gr.DrawString(v1.Index.ToString(), font, Brushes.Black, new PointF(x1, y1));
                 }
 
-                Color edglColor = Color.Green;
-
                 if (drawEdges)
                 {
                     foreach (var v2 in graph.neighbours(v1))
                     {
-                        coloredPen = new Pen(edglColor, 1);
+                        coloredPen = new Pen(Color.Green, 1);
                         x = (int)(v2.Data.Location.x * m) + posunXgrafu;
                         y = (int)(v2.Data.Location.y * m) + posunYgrafu;
                         gr.DrawLine(coloredPen, x1, y1, x, y);
-                        coloredPen = new Pen(Color.Black, 3);
                     }
 
                     foreach (var v2 in graph.extraNeighbours(v1))
@@ -555,10 +552,8 @@ namespace WindowsFormsApplication1.Drawing
                         x = (int)(v2.Data.Location.x * m) + posunXgrafu;
                         y = (int)(v2.Data.Location.y * m) + posunYgrafu;
                         gr.DrawLine(coloredPen, x1, y1, x, y);
-                        coloredPen = new Pen(Color.Black, 3);
                     }
                 }
-                coloredPen = new Pen(Color.Black, 3);
 
 
             }
