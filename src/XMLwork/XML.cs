@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Xml;
 using WindowsFormsApplication1.MyMath;
 using WindowsFormsApplication1.SNetwork;
